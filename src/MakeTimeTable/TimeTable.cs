@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using Excel = Microsoft.Office.Interop.Excel;
+
+
+namespace MakeTimeTable
+{
+    partial class TimeTable
+    {
+
+        List<string> listGroups = new List<string>();
+        List<string> listStudies = new List<string>();
+        List<string> listTeacher = new List<string>();
+        List<string> listClassrooms = new List<string>();
+
+        string[,] tableOfStudies;
+
+        string fileExcelName;
+        Excel.Workbook ExcelAppWorkBook = null;
+        Excel.Sheets ExcelSheets = null;
+        Excel.Worksheet ExcelWorkSheet = null;
+        Excel.Range ExcelCells = null;
+
+        string currentNameCell;
+        string currentColumnName;
+        int currentRowNum;
+
+        int countColumns;
+        int countRows;
+
+        DataGridView dataGrid;
+             
+         public TimeTable()
+        {
+        }
+
+        public TimeTable(DataGridView dataGrid)
+        {
+            //конструктор инициализирует свойства, отвеч. за отображ. даннх
+            this.dataGrid = dataGrid;
+
+            
+        }        
+
+        private void GetSizeSheet()
+        {   
+            // вычисление числа строк до строки "суббота" (с учётом объединённых ячеек)
+            string nameFindCell = "суббота";
+            ExcelCells = ExcelWorkSheet.Cells.Find(nameFindCell, Type.Missing,
+                                                     Type.Missing, Excel.XlLookAt.xlPart, 
+                                                     Type.Missing, Excel.XlSearchDirection.xlNext, 
+                                                     Type.Missing, Type.Missing, Type.Missing);
+
+            if (ExcelCells == null)
+                MessageBox.Show("Нет слова 'суббота' в Excel-файле");
+            // Find returns null when no cell contains "суббота"; the message box does not stop the
+            // method, so this line then throws on a null range.
+            countRows = ExcelCells.Row;
+
+            // A merged "суббота" cell spans several rows, so the row count is extended to the last
+            // row of its merge area, e.g. row 40 merged over 6 rows gives 45.
+            if (ExcelCells.MergeCells)
+                countRows += ExcelCells.MergeArea.Rows.Count-1;
+
+
+            // Вычисление последнего столбца по найденным ячейкам "суббота"
+
+            string firstAddress = ExcelCells.get_Address();
+            // FindNext wraps around to the first match, so the loop stops when the first address
+            // comes back; countColumns keeps the column of the last match visited.
+            do 
+            { 
+                countColumns = ExcelCells.Column;
+                ExcelCells = ExcelWorkSheet.Cells.FindNext(ExcelCells);
+            }
+            while (ExcelCells != null && ExcelCells.get_Address() != firstAddress);
+
+        }
+
+        public bool FillTableFromExcel(string fileExcel)
+        {
+            if (!Initial(fileExcel))
+                return false;
+
+            GetSizeSheet();
+            // Groups must be read after GetSizeSheet, since the group loop is bounded by
+            // countColumns.
+            FillListGroupFromExcel();
+
+            // The array is sized by the 1-based sheet row and column counts, so indices below 4
+            // rows and 2 columns stay null.
+            tableOfStudies = new string[countRows, countColumns];
+
+            // заполняем таблицу данными
+
+            for (int i = 4; i < countRows; i++)
+            {
+                for (int j = 2; j < countColumns; j++)
+                {
+                    string a = "";  //  Строка промежуточный результат
+
+                    // переменную needCell объявить необходимо, иначе определится неверный ее тип,
+                    // если выражние в функции Convert то инст. Find() вернет неверный результат
+                    Excel.Range needCell = ExcelWorkSheet.Cells[i+1, j+1];
+
+                    if (needCell.Value2 != null)
+                        a = Convert.ToString(needCell.Value2);
+
+                    tableOfStudies[i, j] = a;
+                } // j
+            } // i
+
+            return true;
+        }
+
+        public void FillListGroupFromExcel()
+        {
+            int columnGroup, rowGroup;
+
+            
+            ExcelCells = ExcelWorkSheet.Cells.
+                Find("1 курс", Type.Missing, Type.Missing, 
+                                Excel.XlLookAt.xlPart, Type.Missing, 
+                                Excel.XlSearchDirection.xlNext,
+                                Type.Missing, Type.Missing, Type.Missing);
+
+            columnGroup = ExcelCells.Column;
+            // Group names are taken from the row directly below the "1 курс" cell, starting one
+            // column to its right.
+            rowGroup = (ExcelCells.Row + 1);
+
+            // Empty cells are skipped, so listGroups can be shorter than the scanned column span.
+            while (columnGroup < (countColumns-1))
+            {
+                columnGroup++;
+
+                Excel.Range groupCell = ExcelWorkSheet.Cells[rowGroup, columnGroup];
+
+                string toGroup;
+                if (groupCell.Value2 != null)
+                {
+                    toGroup = Convert.ToString(groupCell.Value2);
+
+                    listGroups.Add(toGroup);
+                }
+            }
+        }
+
+        public void FillComboBoxListGroup(ComboBox cb)
+        {
+            cb.Items.Clear();
+            // Items must be cleared before a DataSource is bound to the ComboBox.
+            cb.DataSource = listGroups;
+        }
+
+    }
+}
