@@ -44,7 +44,26 @@ namespace MakeTimeTable
             
         }        
 
-        private void GetSizeSheet()
+        private bool Initial(string fileExcel)
+        {
+            // открываем первый лист книги Excel
+            try
+            {
+                Excel.Application ExcelApp = new Excel.Application();
+                ExcelAppWorkBook = ExcelApp.Workbooks.Open(fileExcel);
+                ExcelSheets = ExcelAppWorkBook.Worksheets;
+                ExcelWorkSheet = (Excel.Worksheet)ExcelSheets.get_Item(1);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Не удалось открыть Excel-файл '" + fileExcel + "'");
+                return false;
+            }
+            fileExcelName = fileExcel;
+            return true;
+        }
+
+        private bool GetSizeSheet()
         {   
             // вычисление числа строк до строки "суббота" (с учётом объединённых ячеек)
             string nameFindCell = "суббота";
@@ -54,9 +73,10 @@ namespace MakeTimeTable
                                                      Type.Missing, Type.Missing, Type.Missing);
 
             if (ExcelCells == null)
+            {
                 MessageBox.Show("Нет слова 'суббота' в Excel-файле");
-            // Find returns null when no cell contains "суббота"; the message box does not stop the
-            // method, so this line then throws on a null range.
+                return false;
+            }
             countRows = ExcelCells.Row;
 
             // A merged "суббота" cell spans several rows, so the row count is extended to the last
@@ -76,7 +96,7 @@ namespace MakeTimeTable
                 ExcelCells = ExcelWorkSheet.Cells.FindNext(ExcelCells);
             }
             while (ExcelCells != null && ExcelCells.get_Address() != firstAddress);
-
+            return true;
         }
 
         public bool FillTableFromExcel(string fileExcel)
@@ -84,7 +104,8 @@ namespace MakeTimeTable
             if (!Initial(fileExcel))
                 return false;
 
-            GetSizeSheet();
+            if (!GetSizeSheet())
+                return false;
             // Groups must be read after GetSizeSheet, since the group loop is bounded by
             // countColumns.
             FillListGroupFromExcel();
