@@ -1,0 +1,20 @@
+using System.Linq;
+using MakeTimeTable;
+using Xunit;
+
+namespace TimeTable.Tests
+{
+    public class MakeTimeTableTests
+    {
+        [Fact]
+        public void OpeningWorkbooksListsTheGroupsOfTheLastOne()
+        {
+            Form1 form = new Form1();
+            form.OpenTimeTable("rules.xlsx");
+            form.OpenTimeTable("timetable.xlsx");
+
+            Assert.Equal(new[] { "ИВТ-11", "ИВТ-12", "ПМ-11" },
+                         form.comboBoxGroups.Items.Cast<object>().Select(item => item.ToString()));
+        }
+    }
+}
