@@ -47,7 +47,26 @@ namespace CheckTimetable
             this.dataGrid = dataGrid;
         }
 
-        void GetSizeSheet()
+        private bool Initial(string fileExcel)
+        {
+            // открываем первый лист книги Excel
+            try
+            {
+                Excel.Application ExcelApp = new Excel.Application();
+                ExcelAppWorkBook = ExcelApp.Workbooks.Open(fileExcel);
+                ExcelSheets = ExcelAppWorkBook.Worksheets;
+                ExcelWorkSheet = (Excel.Worksheet)ExcelSheets.get_Item(1);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Не удалось открыть Excel-файл '" + fileExcel + "'");
+                return false;
+            }
+            fileExcelName = fileExcel;
+            return true;
+        }
+
+        bool GetSizeSheet()
         {
             string text = "суббота";
             // countRows ends at the last row of the "суббота" block, including merged rows.
@@ -56,22 +75,29 @@ namespace CheckTimetable
                 Type.Missing, Excel.XlLookAt.xlPart, Type.Missing, Excel.XlSearchDirection.xlNext,
                 Type.Missing, Type.Missing, Type.Missing);
             if (ExcelCells == null)
+            {
                 MessageBox.Show("Нет слова 'суббота' в Excel-файле");
+                return false;
+            }
             countRows = ExcelCells.Row;
             if (ExcelCells.MergeCells)
                 countRows += (ExcelCells.MergeArea.Rows.Count - 1);
+            // FindNext wraps around to the first match, so the loop stops when it comes back.
+            string firstAddress = ExcelCells.get_Address();
             do
             {
                 countColumns = ExcelCells.Column;
                 ExcelCells = ExcelWorkSheet.Cells.FindNext(ExcelCells);
-            } while (ExcelCells != null);
+            } while (ExcelCells != null && ExcelCells.get_Address() != firstAddress);
+            return true;
         }
 
         public bool FillTableFromExcel(string fileExcel)
         {
             if (!Initial(fileExcel))
                 return false;
-            GetSizeSheet();
+            if (!GetSizeSheet())
+                return false;
             FillListGroupFromExcel();
             mergemass = new int[countRows, countColumns];
             tableOfStudies = new string[countRows, countColumns];
