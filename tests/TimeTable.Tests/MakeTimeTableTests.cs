@@ -2,6 +2,9 @@ using System.Linq;
 using MakeTimeTable;
 using Xunit;
 
+// Mono's Windows Forms is not safe to use from several threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TimeTable.Tests
 {
     public class MakeTimeTableTests
