@@ -68,6 +68,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         private readonly List<object[]> rows;
         private readonly CellRange[] merges;
+        private readonly int columnCount;
 
         // The text of the last Find, which FindNext goes on looking for.
         internal string findWhat;
@@ -76,11 +77,12 @@ namespace Microsoft.Office.Interop.Excel
         {
             this.rows = rows;
             this.merges = merges;
+            columnCount = rows.Count == 0 ? 0 : rows.Max(r => r.Length);
         }
 
         public Range Cells
         {
-            get { return new Range(this, 1, 1, rows.Count, rows.Count == 0 ? 0 : rows.Max(r => r.Length)); }
+            get { return new Range(this, 1, 1, rows.Count, columnCount); }
         }
 
         // The merged area holding the 1-based cell, or null.
@@ -147,7 +149,11 @@ namespace Microsoft.Office.Interop.Excel
 
         public object Value2
         {
-            get { return Value is DateTime date ? date.ToOADate() : Value; }
+            get
+            {
+                object value = Value;
+                return value is DateTime date ? date.ToOADate() : value;
+            }
         }
 
         public bool MergeCells
