@@ -171,6 +171,11 @@ namespace CheckTimetable
             ExcelCells = ExcelWorkSheet.Cells.Find("1 курс", Type.Missing,
               Type.Missing, Excel.XlLookAt.xlPart, Type.Missing, Excel.XlSearchDirection.xlNext,
               Type.Missing, Type.Missing, Type.Missing);
+            if (ExcelCells == null)
+            {
+                MessageBox.Show("Нет слова '1 курс' в Excel-файле");
+                return;
+            }
             // The group names are in the row just below the "1 курс" cell, starting in the next
             // column. The loop stops at column countColumns.
             int col1 = ExcelCells.Column;

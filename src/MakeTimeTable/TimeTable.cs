@@ -147,6 +147,11 @@ namespace MakeTimeTable
                                 Excel.XlSearchDirection.xlNext,
                                 Type.Missing, Type.Missing, Type.Missing);
 
+            if (ExcelCells == null)
+            {
+                MessageBox.Show("Нет слова '1 курс' в Excel-файле");
+                return;
+            }
             columnGroup = ExcelCells.Column;
             // Group names are taken from the row directly below the "1 курс" cell, starting one
             // column to its right.

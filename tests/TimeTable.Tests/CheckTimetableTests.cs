@@ -3,16 +3,12 @@ using System.Linq;
 using System.Windows.Forms;
 using CheckTimetable;
 using Xunit;
+using static TimeTable.Tests.FormTesting;
 
 namespace TimeTable.Tests
 {
     public class CheckTimetableTests
     {
-        private static IEnumerable<string> Items(ComboBox comboBox)
-        {
-            return comboBox.Items.Cast<object>().Select(item => item.ToString());
-        }
-
         // "row,column colour" of every grid cell with a colour of its own
         private static IEnumerable<string> MarkedCells(DataGridView grid)
         {
@@ -64,6 +60,20 @@ namespace TimeTable.Tests
             Assert.Empty(timeTable.listError);
             Assert.Empty(timeTable.listErrorAud);
             Assert.Empty(MarkedCells(form.dataGridView));
+        }
+
+        [Fact]
+        public void WorkbooksWithoutSaturdayOrFirstCourseShowAMessage()
+        {
+            Form1 form = new Form1();
+            CheckTimetable.TimeTable timeTable = null;
+            Assert.True(MessageBoxClosed(() => timeTable = form.OpenTimeTable("nosaturday.xlsx")));
+            Assert.Null(timeTable);
+
+            // without «1 курс» there are no groups, but the timetable is still checked
+            Assert.True(MessageBoxClosed(() => form.OpenTimeTable("nocourse.xlsx")));
+            Assert.Empty(Items(form.comboBoxGroups));
+            Assert.Equal(new[] { "Орлов О.О." }, Items(form.comboBoxTeachers));
         }
     }
 }

@@ -1,6 +1,6 @@
-using System.Linq;
 using MakeTimeTable;
 using Xunit;
+using static TimeTable.Tests.FormTesting;
 
 // Mono's Windows Forms is not safe to use from several threads at once.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -16,8 +16,16 @@ namespace TimeTable.Tests
             form.OpenTimeTable("rules.xlsx");
             form.OpenTimeTable("timetable.xlsx");
 
-            Assert.Equal(new[] { "ИВТ-11", "ИВТ-12", "ПМ-11" },
-                         form.comboBoxGroups.Items.Cast<object>().Select(item => item.ToString()));
+            Assert.Equal(new[] { "ИВТ-11", "ИВТ-12", "ПМ-11" }, Items(form.comboBoxGroups));
+        }
+
+        [Fact]
+        public void WorkbooksWithoutSaturdayOrFirstCourseShowAMessage()
+        {
+            Form1 form = new Form1();
+            Assert.True(MessageBoxClosed(() => form.OpenTimeTable("nosaturday.xlsx")));
+            Assert.True(MessageBoxClosed(() => form.OpenTimeTable("nocourse.xlsx")));
+            Assert.Empty(Items(form.comboBoxGroups));
         }
     }
 }
