@@ -115,8 +115,8 @@ namespace CheckTimetable
                         str = Convert.ToString(curCell.Value2);
 
                         // Cell markers: 0 is an unmerged cell, 2 is the top-left cell of a merged
-                        // area, and 1 is a cell covered by that area. The clash checks report only
-                        // on cells marked 2.
+                        // area, and 1 is a cell covered by that area. The clash checks skip cells
+                        // marked 1, which repeat the text of their area.
                         if (curCell.MergeCells)
                             mergemass[i - 1 - 3, j] = 2;
                         else mergemass[i - 1 - 3, j] = 0;
@@ -245,7 +245,7 @@ namespace CheckTimetable
                                 // A second entry for the same name in the same table row is a
                                 // double booking. Two entries are recorded: the current cell and
                                 // the cell where the name was first seen in that row.
-                                if (mergemass[j, k] == 2)
+                                if (mergemass[j, k] != 1)
                                 {
                                     ErrorAud error;
                                     // Columns 0 and 1 of the table hold the day and time of the
@@ -304,9 +304,9 @@ namespace CheckTimetable
                             }
                             else
                             {
-                                // Same rule as for classrooms: only merged start cells create a
+                                // Same rule as for classrooms: cells covered by a merge create no
                                 // clash, and the earlier cell is found by scanning left.
-                                if (mergemass[j, k] == 2)
+                                if (mergemass[j, k] != 1)
                                 {
                                     Error error;
                                     error.day = tableOfStudies[j, 0];

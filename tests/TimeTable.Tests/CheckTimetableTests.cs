@@ -25,9 +25,12 @@ namespace TimeTable.Tests
             var timeTable = form.OpenTimeTable("timetable.xlsx");
 
             string math = "Математика Иванов И.И. ауд. 101", history = "История Иванов И.И. ауд. 205";
+            string laboratory = "Лабораторная Иванов И.И. ауд. 300"; // an unmerged cell
             Assert.Equal(new[]
             {
                 new Error { day = "понедельник", time = "8.00-9.35", study = history, numRow = 0, numColumn = 3 },
+                new Error { day = "понедельник", time = "8.00-9.35", study = math, numRow = 0, numColumn = 2 },
+                new Error { day = "понедельник", time = "8.00-9.35", study = laboratory, numRow = 0, numColumn = 5 },
                 new Error { day = "понедельник", time = "8.00-9.35", study = math, numRow = 0, numColumn = 2 },
             }, timeTable.listError);
             string chemistry = "Химия Сидоров С.С. ауд. 300", physics = "Физика Петров П.П. ауд. 300";
@@ -42,7 +45,7 @@ namespace TimeTable.Tests
             Assert.Equal(new[] { "ауд. 101", "ауд. 205", "ауд. 300" }, Items(form.comboBoxClassrooms));
 
             Assert.Equal(math, form.dataGridView[2, 1].Value);
-            Assert.Equal(new[] { "0,2 LightCoral", "0,3 LightCoral", "2,2 LightSkyBlue", "2,5 LightSkyBlue" },
+            Assert.Equal(new[] { "0,2 LightCoral", "0,3 LightCoral", "0,5 LightCoral", "2,2 LightSkyBlue", "2,5 LightSkyBlue" },
                          MarkedCells(form.dataGridView).OrderBy(cell => cell));
         }
 
