@@ -22,10 +22,6 @@ namespace CheckTimetable
             TimeTable timeTable = new TimeTable(dataGridView);
             if (!timeTable.FillTableFromExcel(fileExcel))
                 return null;
-            // списки, привязанные к прошлой книге, отвязываем, иначе их нельзя очистить
-            comboBoxGroups.DataSource = null;
-            comboBoxTeachers.DataSource = null;
-            comboBoxClassrooms.DataSource = null;
             timeTable.FillComboBoxListGroup(comboBoxGroups);
             timeTable.FillComboBoxListTeachers(comboBoxTeachers);
             timeTable.FillComboBoxListClassrooms(comboBoxClassrooms);

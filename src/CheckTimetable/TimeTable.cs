@@ -168,6 +168,8 @@ namespace CheckTimetable
         public void FillListGroupFromExcel()
         {
             string nameHeader;
+            listGroups.Clear();
+            NoGroup.Clear();
             ExcelCells = ExcelWorkSheet.Cells.Find("1 курс", Type.Missing,
               Type.Missing, Excel.XlLookAt.xlPart, Type.Missing, Excel.XlSearchDirection.xlNext,
               Type.Missing, Type.Missing, Type.Missing);
@@ -200,6 +202,9 @@ namespace CheckTimetable
 
         public void FillComboBoxListGroup(ComboBox cb)
         {
+            // A bound box is unbound first: its Items can't be cleared while a DataSource is set,
+            // and binding the same list again would not refresh it.
+            cb.DataSource = null;
             cb.Items.Clear();
             // The box binds to the list itself. A List<T> does not raise change notifications, so
             // items added later do not show until the box is bound again.
@@ -211,6 +216,7 @@ namespace CheckTimetable
         {
             
             listClassrooms = new List<string>();
+            listErrorAud.Clear();
             // The pattern matches "ауд." with a number, an optional letter suffix, and an optional
             // bracketed note. Group 1 is the whole match and is used as the classroom name.
             string classroom = "(ауд\\.\\s?[0-9]+([а-я]+)?\\s?(\\(?[а-я]+\\.?[а-я]+(\\s?[0-9])?\\)?)?)";
@@ -276,6 +282,7 @@ namespace CheckTimetable
         public void MakeListTeachers()
         {
             listTeachers = new List<string>();
+            listError.Clear();
             // The pattern matches a capitalised surname, which may be hyphenated, followed by two
             // initials, such as "Иванов И.И.".
             string classroom = "([А-Я][а-я]+\\-?[А-Я]?[а-я]+\\s[А-Я]\\.[А-Я]\\.)";
@@ -332,12 +339,14 @@ namespace CheckTimetable
 
         public void FillComboBoxListTeachers(ComboBox cb)
         {
+            cb.DataSource = null;
             cb.Items.Clear();
             cb.DataSource = listTeachers;
         }
 
         public void FillComboBoxListClassrooms(ComboBox cb)
         {
+            cb.DataSource = null;
             cb.Items.Clear();
             cb.DataSource = listClassrooms;
         }

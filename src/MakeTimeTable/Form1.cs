@@ -21,8 +21,6 @@ namespace MakeTimeTable
             TimeTable timeTable = new TimeTable(dataGridView);
             if (!timeTable.FillTableFromExcel(fileExcel))
                 return;
-            // список, привязанный к прошлой книге, отвязываем, иначе его нельзя очистить
-            comboBoxGroups.DataSource = null;
             timeTable.FillComboBoxListGroup(comboBoxGroups);
         }
     }

@@ -141,6 +141,7 @@ namespace MakeTimeTable
             int columnGroup, rowGroup;
 
             
+            listGroups.Clear();
             ExcelCells = ExcelWorkSheet.Cells.
                 Find("1 курс", Type.Missing, Type.Missing, 
                                 Excel.XlLookAt.xlPart, Type.Missing, 
@@ -176,6 +177,9 @@ namespace MakeTimeTable
 
         public void FillComboBoxListGroup(ComboBox cb)
         {
+            // A bound box is unbound first: its Items can't be cleared while a DataSource is set,
+            // and binding the same list again would not refresh it.
+            cb.DataSource = null;
             cb.Items.Clear();
             // Items must be cleared before a DataSource is bound to the ComboBox.
             cb.DataSource = listGroups;

@@ -47,6 +47,11 @@ namespace TimeTable.Tests
             Assert.Equal(math, form.dataGridView[2, 1].Value);
             Assert.Equal(new[] { "0,2 LightCoral", "0,3 LightCoral", "0,5 LightCoral", "2,2 LightSkyBlue", "2,5 LightSkyBlue" },
                          MarkedCells(form.dataGridView).OrderBy(cell => cell));
+
+            // the same table loaded again lists its groups once in the same box
+            timeTable.FillTableFromExcel("timetable.xlsx");
+            timeTable.FillComboBoxListGroup(form.comboBoxGroups);
+            Assert.Equal(new[] { "ИВТ-11", "ИВТ-12", "ПМ-11" }, Items(form.comboBoxGroups));
         }
 
         [Fact]

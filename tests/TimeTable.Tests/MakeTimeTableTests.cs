@@ -17,6 +17,15 @@ namespace TimeTable.Tests
             form.OpenTimeTable("timetable.xlsx");
 
             Assert.Equal(new[] { "ИВТ-11", "ИВТ-12", "ПМ-11" }, Items(form.comboBoxGroups));
+
+            // the same table loaded again lists its groups once in the same box
+            var timeTable = new MakeTimeTable.TimeTable();
+            for (int load = 0; load < 2; load++)
+            {
+                timeTable.FillTableFromExcel("timetable.xlsx");
+                timeTable.FillComboBoxListGroup(form.comboBoxGroups);
+            }
+            Assert.Equal(new[] { "ИВТ-11", "ИВТ-12", "ПМ-11" }, Items(form.comboBoxGroups));
         }
 
         [Fact]
