@@ -227,10 +227,10 @@ namespace CheckTimetable
                     string study = tableOfStudies[j, k];
                     if (study != null)
                     {
-                        Regex rrr = new Regex(classroom);
-                        for (Match matches = rrr.Match(study); matches.Success; matches = matches.NextMatch())
+                        Regex regex = new Regex(classroom);
+                        for (Match match = regex.Match(study); match.Success; match = match.NextMatch())
                         {
-                            string curClassr = matches.Groups[1].Value;
+                            string curClassr = match.Groups[1].Value;
                             if (!listClassrooms.Contains(curClassr))
                             {
                                 listClassrooms.Add(curClassr);
@@ -285,7 +285,7 @@ namespace CheckTimetable
             listError.Clear();
             // The pattern matches a capitalised surname, which may be hyphenated, followed by two
             // initials, such as "Иванов И.И.".
-            string classroom = "([А-Я][а-я]+\\-?[А-Я]?[а-я]+\\s[А-Я]\\.[А-Я]\\.)";
+            string teacher = "([А-Я][а-я]+\\-?[А-Я]?[а-я]+\\s[А-Я]\\.[А-Я]\\.)";
             for (int j = 0; j < tableOfStudies.GetLength(0); j++)
             {
                 for (int k = 0; k < tableOfStudies.GetLength(1); k++)
@@ -293,21 +293,21 @@ namespace CheckTimetable
                     string study = tableOfStudies[j, k];
                     if (study != null)
                     {
-                        Regex rrr = new Regex(classroom);
-                        for (Match matches = rrr.Match(study); matches.Success; matches = matches.NextMatch())
+                        Regex regex = new Regex(teacher);
+                        for (Match match = regex.Match(study); match.Success; match = match.NextMatch())
                         {
-                            string curClassr = matches.Groups[1].Value;
-                            if (!listTeachers.Contains(curClassr))
+                            string curTeacher = match.Groups[1].Value;
+                            if (!listTeachers.Contains(curTeacher))
                             {
-                                listTeachers.Add(curClassr);
-                                teachersWithStud[curClassr] = new Dictionary<int, List<string>>();
-                                teachersWithStud[curClassr][j] = new List<string>();
-                                teachersWithStud[curClassr][j].Add(study);
+                                listTeachers.Add(curTeacher);
+                                teachersWithStud[curTeacher] = new Dictionary<int, List<string>>();
+                                teachersWithStud[curTeacher][j] = new List<string>();
+                                teachersWithStud[curTeacher][j].Add(study);
                             }
-                            else if (!teachersWithStud[curClassr].ContainsKey(j))
+                            else if (!teachersWithStud[curTeacher].ContainsKey(j))
                             {
-                                teachersWithStud[curClassr][j] = new List<string>();
-                                teachersWithStud[curClassr][j].Add(study);
+                                teachersWithStud[curTeacher][j] = new List<string>();
+                                teachersWithStud[curTeacher][j].Add(study);
                             }
                             else
                             {
@@ -323,9 +323,9 @@ namespace CheckTimetable
                                     error.numColumn = k;
                                     listError.Add(error);
                                     int index = 0;
-                                    while (tableOfStudies[j, index].IndexOf(curClassr) < 0 && index < k)
+                                    while (tableOfStudies[j, index].IndexOf(curTeacher) < 0 && index < k)
                                         index++;
-                                    error.study = teachersWithStud[curClassr][j][0];
+                                    error.study = teachersWithStud[curTeacher][j][0];
                                     error.numRow = j;
                                     error.numColumn = index;
                                     listError.Add(error);
