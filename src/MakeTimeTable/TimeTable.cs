@@ -120,16 +120,16 @@ namespace MakeTimeTable
             {
                 for (int j = 2; j < countColumns; j++)
                 {
-                    string a = "";  //  Строка промежуточный результат
+                    string cellText = "";  //  Строка промежуточный результат
 
                     // переменную needCell объявить необходимо, иначе определится неверный ее тип,
                     // если выражние в функции Convert то инст. Find() вернет неверный результат
                     Excel.Range needCell = ExcelWorkSheet.Cells[i+1, j+1];
 
                     if (needCell.Value2 != null)
-                        a = Convert.ToString(needCell.Value2);
+                        cellText = Convert.ToString(needCell.Value2);
 
-                    tableOfStudies[i, j] = a;
+                    tableOfStudies[i, j] = cellText;
                 } // j
             } // i
 
