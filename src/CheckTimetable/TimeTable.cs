@@ -167,7 +167,6 @@ namespace CheckTimetable
 
         public void FillListGroupFromExcel()
         {
-            string nameHeader;
             listGroups.Clear();
             NoGroup.Clear();
             ExcelCells = ExcelWorkSheet.Cells.Find("1 курс", Type.Missing,
@@ -194,8 +193,7 @@ namespace CheckTimetable
                     }
                     else
                     {
-                        nameHeader = Convert.ToString(curCell.Value2);
-                        listGroups.Add(nameHeader);
+                        listGroups.Add(Convert.ToString(curCell.Value2));
                     }
                 }
         }

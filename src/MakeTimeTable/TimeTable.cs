@@ -165,12 +165,9 @@ namespace MakeTimeTable
 
                 Excel.Range groupCell = ExcelWorkSheet.Cells[rowGroup, columnGroup];
 
-                string toGroup;
                 if (groupCell.Value2 != null)
                 {
-                    toGroup = Convert.ToString(groupCell.Value2);
-
-                    listGroups.Add(toGroup);
+                    listGroups.Add(Convert.ToString(groupCell.Value2));
                 }
             }
         }
